@@ -25,61 +25,6 @@ namespace com.CalmeTo.Core
     }
 
     /// <summary>
-    /// Possible options/choices
-    /// 
-    /// It is not optimal to reuse these answers across question groups
-    /// due to problems in specificity and determining the logic of the
-    /// process. Issues when dealing with exudate
-    /// </summary>
-    public enum AnswerChoice
-    {
-        /// <summary>
-        /// Numeric values index QuestionConstants.AnswerText; keep both in step.
-        /// </summary>
-        AChoice_Goals_Continue,     // Continue
-
-        AChoice_Exuding_Minimal,    // Dry-minimal moisture
-        AChoice_Exuding_Lightly,    // Moist-lightly exuding
-        AChoice_Exuding_Moderatley, // Moist-moderately exuding
-        AChoice_Exuding_Heavily,    // Wet-heavily exuding
-
-        AChoice_Tissue_25OrLess,
-        AChoice_Tissue_25More,
-
-        AChoice_Depth_Partial_Thickness,
-        AChoice_Depth_Full_Thickness,
-
-        AChoice_Skin_Healthy_Reddened,
-        AChoice_Skin_White_Gray_Macerated,
-
-        AChoice_Edges_Healthy,
-        AChoice_Edges_Undermined,
-
-        AChoice_Shallow_Full_Yes,
-        AChoice_Shallow_Full_No,
-
-        AChoice_Shallow_Partial_Yes,
-        AChoice_Shallow_Partial_No
-    }
-
-    /// <summary>
-    /// Possible additional language
-    /// </summary>
-    public enum AdditionalLanguage
-    {
-        /// <summary>
-        /// Numeric values index QuestionConstants.AdditionalText; keep both in step.
-        /// </summary>
-        AdditionalText_Goals_1,
-        AdditionalText_Goals_2,
-        AdditionalText_Goals_3,
-
-        AdditionalText_WoundTissue,
-
-        AdditionalText_Shallow_FullThickness
-    }
-
-    /// <summary>
     /// The generator for obtaining the next question
     /// And for obtaining the first question.
     /// Logic is held within this class and in the ConstantQuestions class.
