@@ -246,9 +246,9 @@ namespace com.CalmeTo.android.Application
 		protected override void OnActivityResult(int requestCode, Android.App.Result resultCode, Intent data)
 		{
 			// Check if the result from the ResultActivity is ok meaning the start over button was selected
-			if (resultCode == Result.Ok) {
+			if (resultCode == Android.App.Result.Ok) {
 				StartOver ();
-			} else if (resultCode == Result.Canceled) {
+			} else if (resultCode == Android.App.Result.Canceled) {
 				questionAnswers.RemoveAt (questionAnswers.Count - 1);
 			}
 		}
@@ -258,9 +258,9 @@ namespace com.CalmeTo.android.Application
 			AdditionalLanguage additionalLanguage = question.GetAdditionalLanguageName (textNum);
 			string additionalText = question.GetAdditionalText (textNum);
 
-			if (additionalLanguage == AdditionalLanguage.Swedish) {
-				// For Swedish text, a bullet is placed after each platform newline, so "a\nb"
-				// becomes "a\n•b"; the first line gets no bullet.
+			if (additionalLanguage == AdditionalLanguage.AdditionalText_Goals_3) {
+				// For the goals of patient care list, a bullet is placed after each platform
+				// newline, so "a\nb" becomes "a\n•b"; the first line gets no bullet.
 				additionalText = additionalText.Replace (System.Environment.NewLine, System.Environment.NewLine + "•");
 			}
 

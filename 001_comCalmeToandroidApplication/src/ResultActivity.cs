@@ -98,7 +98,7 @@ namespace com.CalmeTo.android.Application
 			base.OnResume();
 			Tracker t = GoogleAnalyticsTracker.GetTracker(this.ApplicationContext);
 			t.SetScreenName("Results");
-			t.Send(new HitBuilders.ScreenViewBuilder().Build());
+			t.Send(new Android.Gms.Analytics.HitBuilders.ScreenViewBuilder().Build());
 		}
 //Must do this first, make sure we know what our current state is.
 		private void ShowProperView()
@@ -576,6 +576,7 @@ namespace com.CalmeTo.android.Application
 				    viewSwitcher.AddView(resultsView);
                 }
 				woundCarePlanButton.Clickable = true;
+				resultState = ResultState.ResultState_Main;
 				viewSwitcher.SetInAnimation(this, Resource.Animation.slide_in_left);
 				viewSwitcher.SetOutAnimation(this, Resource.Animation.slide_out_right);
 				viewSwitcher.ShowNext();
@@ -586,6 +587,7 @@ namespace com.CalmeTo.android.Application
 				// ShowNext slides back to it from the products.
 				viewSwitcher.RemoveView(woundCareView);
 				viewSwitcher.AddView(woundCareView);
+				resultState = ResultState.ResultState_WoundCare;
 				viewSwitcher.SetInAnimation(this, Resource.Animation.slide_in_left);
 				viewSwitcher.SetOutAnimation(this, Resource.Animation.slide_out_right);
 				viewSwitcher.ShowNext();
