@@ -112,7 +112,6 @@ namespace Android.Content.PM
 {
 	public enum ScreenOrientation
 	{
-		Unspecified = -1,
 		SensorLandscape = 6,
 		SensorPortrait = 7
 	}

@@ -4,16 +4,12 @@ namespace Java.Lang
 	/// <summary>Base of listeners, adapters and holders.</summary>
 	public class Object
 	{
+		/// <summary>The boxed value, as a java.lang.Integer holds it.</summary>
 		internal object Value;
 
 		public static implicit operator Object(int value)
 		{
 			return new Object { Value = value };
-		}
-
-		public override string ToString()
-		{
-			return Value != null ? Value.ToString() : base.ToString();
 		}
 	}
 

@@ -115,7 +115,6 @@ namespace Android.Graphics
 
 	public enum TypefaceStyle
 	{
-		Normal = 0,
 		Bold = 1
 	}
 
@@ -129,7 +128,6 @@ namespace Android.Util
 {
 	public enum ComplexUnitType
 	{
-		Px = 0,
 		Dip = 1
 	}
 

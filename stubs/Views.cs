@@ -93,13 +93,7 @@ namespace Android.Views
 
 			public LayoutParams(int width, int height)
 			{
-				Width = width;
-				Height = height;
 			}
-
-			public int Width { get; }
-
-			public int Height { get; }
 		}
 
 		internal readonly List<View> children = new List<View>();
@@ -198,9 +192,7 @@ namespace Android.Views
 	[Flags]
 	public enum ShowAsAction
 	{
-		Never = 0,
 		IfRoom = 1,
-		Always = 2,
 		WithText = 4
 	}
 

@@ -14,7 +14,6 @@ namespace Android.Widget
 	{
 		public enum BufferType
 		{
-			Normal = 0,
 			Spannable = 1
 		}
 
@@ -303,7 +302,7 @@ namespace Android.Widget
 
 		public override Java.Lang.Object GetItem(int position)
 		{
-			return new Java.Lang.Object { Value = objects[position] };
+			return position;
 		}
 
 		public override long GetItemId(int position)
