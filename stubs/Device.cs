@@ -126,11 +126,7 @@ namespace Android.StandIn
 			}
 			pending.Enqueue(() =>
 			{
-				var activity = (Activity)Activator.CreateInstance(intent.Component);
-				activity.Device = this;
-				activity.Intent = intent;
-				activity.Caller = from;
-				activity.RequestCode = requestCode;
+				Activity activity = Create(intent.Component, intent, from, requestCode);
 				Activity previous = Top;
 				stack.Add(activity);
 				if (previous != null && previous.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory == true)
@@ -138,6 +134,16 @@ namespace Android.StandIn
 				activity.PerformCreate(null);
 				activity.PerformResume();
 			});
+		}
+
+		Activity Create(Type type, Intent intent, Activity caller, int? requestCode)
+		{
+			var activity = (Activity)Activator.CreateInstance(type);
+			activity.Device = this;
+			activity.Intent = intent;
+			activity.Caller = caller;
+			activity.RequestCode = requestCode;
+			return activity;
 		}
 
 		internal void Finish(Activity activity)
@@ -172,11 +178,7 @@ namespace Android.StandIn
 			Activity old = Top;
 			var state = new Bundle();
 			old.PerformSaveInstanceState(state);
-			var activity = (Activity)Activator.CreateInstance(old.GetType());
-			activity.Device = this;
-			activity.Intent = old.Intent;
-			activity.Caller = old.Caller;
-			activity.RequestCode = old.RequestCode;
+			Activity activity = Create(old.GetType(), old.Intent, old.Caller, old.RequestCode);
 			stack[stack.Count - 1] = activity;
 			activity.PerformCreate(state);
 			activity.PerformResume();
