@@ -237,7 +237,8 @@ namespace Android.Support.V4.App
 
 		public virtual void Dismiss()
 		{
-			Manager?.Shown.Remove(this);
+			if (Manager != null && Manager.Shown.Remove(this))
+				OnDestroyView();
 		}
 
 		public virtual void OnCancel(IDialogInterface dialog)
@@ -258,6 +259,11 @@ namespace Android.Support.V4.App
 		public virtual void OnSaveInstanceState(Bundle outState)
 		{
 			outState.PutInt("android:cancelable", Cancelable ? 1 : 0);
+		}
+
+		/// <summary>Called when the dialog's view is torn down: on dismiss, cancel or recreation.</summary>
+		public virtual void OnDestroyView()
+		{
 		}
 
 		public string GetString(int resId)

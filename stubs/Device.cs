@@ -58,7 +58,7 @@ namespace Android.StandIn
 			return Act(() => Start(null, new Intent(null, activity), null));
 		}
 
-		/// <summary>Runs one command: tap &lt;text or id name&gt;, back, menu &lt;title&gt; or rotate.</summary>
+		/// <summary>Runs one command: tap &lt;text or id name&gt;, back, menu &lt;title&gt;, rotate or home.</summary>
 		public string Do(string command)
 		{
 			string verb = command.Trim().Split(' ')[0];
@@ -69,7 +69,8 @@ namespace Android.StandIn
 				case "back": return Act(Back);
 				case "menu": return Act(() => Choose(argument));
 				case "rotate": return Act(Rotate);
-				default: return "?? commands: tap <text or id name>, back, menu <title>, rotate, quit\n";
+				case "home": return Act(Home);
+				default: return "?? commands: tap <text or id name>, back, menu <title>, rotate, home, quit\n";
 			}
 		}
 
@@ -170,6 +171,7 @@ namespace Android.StandIn
 			{
 				dialog.OnCancel(dialog.Dialog);
 				Top.Fragments.Shown.Remove(dialog);
+				dialog.OnDestroyView();
 			}
 		}
 
@@ -178,10 +180,21 @@ namespace Android.StandIn
 			Activity old = Top;
 			var state = new Bundle();
 			old.PerformSaveInstanceState(state);
+			old.Fragments.Shown.ForEach(dialog => dialog.OnDestroyView());
 			Activity activity = Create(old.GetType(), old.Intent, old.Caller, old.RequestCode);
 			stack[stack.Count - 1] = activity;
 			activity.PerformCreate(state);
 			activity.PerformResume();
+		}
+
+		/// <summary>
+		/// The app goes to the background, which saves its state, and comes back to the same
+		/// activity, which is not recreated.
+		/// </summary>
+		void Home()
+		{
+			Top.PerformSaveInstanceState(new Bundle());
+			Top.PerformResume();
 		}
 
 		static Menu OptionsMenu(Activity activity)

@@ -174,6 +174,8 @@ namespace CalmeTo.Tests
 			var device = AtResults(out _);
 			string dialog = device.Do("menu Contact Us");
 			Assert.Contains("-- dialog: Contact Us --\n  row 0:\n    #contactText Call for general help\n", dialog);
+			// Leaving the app and coming back, twice, keeps the dialog's rows.
+			Assert.Equal(dialog, Do(device, "home", "home").Replace(">> analytics: screenview Results\n", ""));
 			Do(device, "tap Call for general help", "tap E-mail for a sample", "tap Order a product online");
 			Assert.Equal(new[] {
 				"android.intent.action.CALL tel:5550100",

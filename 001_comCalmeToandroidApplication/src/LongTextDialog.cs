@@ -92,14 +92,19 @@ namespace com.CalmeTo.android.Application
 		
         public override void OnSaveInstanceState (Android.OS.Bundle outState)
         {
-            // A view can have only one parent, so each view is detached before the dialog is torn
+            outState.PutString("ListDialogTitle", title);
+            base.OnSaveInstanceState(outState);
+        }
+        
+        public override void OnDestroyView ()
+        {
+            // A view can have only one parent, so each view is detached when the dialog is torn
             // down; OnCreateView adds them again to the new layout.
             viewsToDisplay.ForEach(x => { 
                 var parent = (ViewGroup)x.Parent;
                 parent.RemoveView(x);
             });
-            outState.PutString("ListDialogTitle", title);
-            base.OnSaveInstanceState(outState);
+            base.OnDestroyView();
         }
         
         public override void OnCreate(Android.OS.Bundle savedInstanceState)

@@ -52,6 +52,7 @@ namespace com.CalmeTo.android.Application
 			
 		}
 		ResultState resultState;
+		ResultState stateBeforeContactUs;
 		
 		protected override void OnCreate(Bundle bundle)
 		{
@@ -165,6 +166,7 @@ namespace com.CalmeTo.android.Application
 		
 		public void ShowContactUs()
 		{
+			stateBeforeContactUs = resultState;
 			resultState = ResultState.ResultState_ContactUs;
 			View contactUsView = LayoutInflater.Inflate(Resource.Layout.ContactUs, null, false);
 			ListView contactUsListView = contactUsView.FindViewById<ListView>(Resource.Id.contactUsListView);
@@ -260,9 +262,9 @@ namespace com.CalmeTo.android.Application
 			alert.Dismissed += (sender,e)=>{
 				if (buttonClicked != null)
 					buttonClicked.Clickable = true;
-				// Closing any dialog returns the state to Main, so a restore after that shows the
-				// results page.
-				resultState = ResultState.ResultState_Main;
+				// Closing Contact Us returns the state to the page under it; the other dialogs open
+				// only from the results page, so closing them returns it to Main.
+				resultState = resultState == ResultState.ResultState_ContactUs ? stateBeforeContactUs : ResultState.ResultState_Main;
 			};
 
 		}
