@@ -103,22 +103,22 @@ namespace com.CalmeTo.Core
         /// formatting of the additional language
         /// </summary>
         /// <returns>The additional language name.</returns>
-        /// <param name="text">Text.</param>
-        public AdditionalLanguage GetAdditionalLanguageName(int text)
+        /// <param name="index">Index.</param>
+        public AdditionalLanguage GetAdditionalLanguageName(int index)
         {
-            return additionalLanguage[text];
+            return additionalLanguage[index];
         }
 
         /// <summary>
-        /// Gets the additional text at i
+        /// Gets the additional text at index
         /// </summary>
         /// <returns>The additional text.</returns>
-        /// <param name="text">Text.</param>
-        public string GetAdditionalText(int text)
+        /// <param name="index">Index.</param>
+        public string GetAdditionalText(int index)
         {
             // Each AdditionalLanguage value indexes AdditionalText, so that list must stay in enum
             // order.
-            return QuestionConstants.AdditionalText[(int)additionalLanguage[text]];
+            return QuestionConstants.AdditionalText[(int)additionalLanguage[index]];
         }
 
 	}
@@ -190,20 +190,19 @@ namespace com.CalmeTo.Core
         {
             // Matches by enum value, not by position, so the order of answers in the group does
             // not affect validity.
-            Answer a = this.answers.Find(answer => answer.AnswerChoice == choice);
-            return a != null ? true : false;
+            return this.answers.Find(answer => answer.AnswerChoice == choice) != null;
         }
 
 
         /// <summary>
-        /// Gets the answer at index i.
+        /// Gets the answer at index.
         /// </summary>
         /// <returns>The answer.</returns>
-        /// <param name="choice">Index.</param>
-        public Answer GetAnswer(int choice)
+        /// <param name="index">Index.</param>
+        public Answer GetAnswer(int index)
         {
             // The index is a display position within this group, not an AnswerChoice value.
-            return this.answers[choice];
+            return this.answers[index];
         }
 
     }
