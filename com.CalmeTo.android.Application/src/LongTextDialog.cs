@@ -148,12 +148,12 @@ namespace com.CalmeTo.android.Application
         /// Back press or a touch outside cancels without going through Dismiss, so the event is
         /// raised here as well.
         /// </summary>
-        public override void OnCancel(IDialogInterface p0)
+        public override void OnCancel(IDialogInterface dialog)
         {
             if(Dismissed != null){
                 Dismissed(this, null);
             }
-            base.OnCancel (p0);
+            base.OnCancel (dialog);
         }
     }
 }

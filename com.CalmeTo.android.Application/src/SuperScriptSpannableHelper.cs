@@ -9,12 +9,12 @@ namespace com.CalmeTo.android.Application
 		public static SpannableString getSpannableSuperScriptString(String text) {
 			SpannableString tSpannableString = new SpannableString (text);
 
-			var regex = "®";
+			var registeredSign = "®";
 
 			int index = 0;
 			// Styles every ® in the text; text without one is returned unstyled.
 			while (true) {
-				index = text.IndexOf (regex, index);
+				index = text.IndexOf (registeredSign, index);
 
 				if (index != -1) {
 					tSpannableString.SetSpan (new SuperscriptSpan (), index, index + 1, SpanTypes.ExclusiveExclusive);
@@ -23,7 +23,7 @@ namespace com.CalmeTo.android.Application
 				} else {
 					break;
 				}
-				index += regex.Length;
+				index += registeredSign.Length;
 			}
 
 			return tSpannableString;
