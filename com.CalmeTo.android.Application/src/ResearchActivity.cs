@@ -41,7 +41,7 @@ namespace com.CalmeTo.android.Application
 			
             // Inflated without a parent because the ViewSwitcher becomes the parent when the view
             // is added.
-            researchView = (View)LayoutInflater.Inflate (Resource.Layout.researchContent, null, false);
+            researchView = LayoutInflater.Inflate (Resource.Layout.researchContent, null, false);
 
             TextView appTitleText = researchView.FindViewById<TextView> (Resource.Id.app_title);
             SpannableString sprText = SuperScriptSpannableHelper.getSpannableSuperScriptString(appTitleText.Text);
@@ -101,7 +101,7 @@ namespace com.CalmeTo.android.Application
             
 			viewSwitcher.AddView(researchView);
 			
-            referencesView = (View)LayoutInflater.Inflate (Resource.Layout.referencescontent, null, false);
+            referencesView = LayoutInflater.Inflate (Resource.Layout.referencescontent, null, false);
             
             Button referencesBut = researchView.FindViewById<Button> (Resource.Id.references);
             referencesBut.Click += (object sender, EventArgs e) => {

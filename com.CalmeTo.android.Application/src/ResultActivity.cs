@@ -72,12 +72,12 @@ namespace com.CalmeTo.android.Application
 			if (bundle != null)
 				resultState = (ResultState)bundle.GetInt("ResultState");
 
-			Questionnaire questionanaire = new Questionnaire();
+			Questionnaire questionnaire = new Questionnaire();
 			foreach (var answer in answers)
-				questionanaire.SetAnswer((AnswerChoice)answer);
+				questionnaire.SetAnswer((AnswerChoice)answer);
 
-			questionanaire.ProcessResults();
-			result = questionanaire.Result;
+			questionnaire.ProcessResults();
+			result = questionnaire.Result;
 
 			viewSwitcher = FindViewById<ViewSwitcher>(Resource.Id.resultsViewSwitcher);
 
@@ -180,7 +180,7 @@ namespace com.CalmeTo.android.Application
 			this.CreateAndShowDialog(viewsToAdd,Resources.GetString(Resource.String.titleContactUs),null);
 		}
 		
-		void ContactUsItemClicked(object s2, AdapterView.ItemClickEventArgs clickArg)
+		void ContactUsItemClicked(object sender, AdapterView.ItemClickEventArgs clickArg)
 		{
 			// Row positions must match the order of the rows in ContactUsAdapter: 0 calls, 1
 			// emails, 2 opens the website.
@@ -446,9 +446,8 @@ namespace com.CalmeTo.android.Application
 			var textView = CreateBaseTextView(false);
 			// Each line after the first gets a tab and a bullet. The first line gets no bullet,
 			// because only line breaks are replaced.
-			string the_words = woundCarePlanTopic.woundCareText.Replace(System.Environment.NewLine, 
-			                                                            System.Environment.NewLine + "\t•");
-			textView.Text = the_words;
+			textView.Text = woundCarePlanTopic.woundCareText.Replace(System.Environment.NewLine, 
+			                                                         System.Environment.NewLine + "\t•");
 			textView.SetBackgroundColor(Color.White);
 			// The topic enum value indexes the woundPanelColorsHex string array, so that array
 			// needs an entry for every enum value used. Each entry must be a string that
@@ -480,12 +479,12 @@ namespace com.CalmeTo.android.Application
 				2130837609,
 				2130837609,
 				2130837609,
-				2130837608,
-				2130837607,
-				2130837608,
-				2130837607,
-				2130837608,
-				2130837563
+				Resource.Drawable.button_dressing,
+				Resource.Drawable.button_treatment,
+				Resource.Drawable.button_dressing,
+				Resource.Drawable.button_treatment,
+				Resource.Drawable.button_dressing,
+				Resource.Drawable.button_cleansers
 			};
 
 			// set layout parameters for button
